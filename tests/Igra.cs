@@ -18,9 +18,12 @@ public abstract class Igra
 
     protected Igra()
     {
-        PlayerPrefs.Path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        NovaIgra();
         Engine.Output = Log.Add;
     }
+
+    /// <summary>A fresh install: an empty store.</summary>
+    protected static void NovaIgra() => PlayerPrefs.Path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
 
     /// <summary>Starts a level with its prefs as the menu leaves them, operations and vibration on.</summary>
     protected static void Nivo(int nivo, int tezina = 1, int seed = 1)
