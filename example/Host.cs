@@ -100,6 +100,8 @@ public static class Host
         Engine.Frame();
     }
 
+    /// <summary>Active objects (sound sources aside) with their texts, clips playing and where
+    /// their colliders are; what OnGUI drew; sounds playing.</summary>
     public static string Show()
     {
         var lines = Engine.Objects.Select(o =>
@@ -107,7 +109,7 @@ public static class Host
             var text = o.GetComponent<TextMesh>()?.text ?? o.GetComponent<GUIText>()?.text;
             var clips = o.animation == null ? "" : string.Concat(o.animation.Playing.Select(s => $" [{s}]"));
             var box = o.collider != null && o.collider.enabled ? " at " + o.transform.position : "";
-            return text == null && clips == "" && box == "" ? null : o.name + (text == null ? "" : $" \"{text.Replace("\n", "\\n")}\"") + clips + box;
+            return o.GetComponent<AudioSource>() != null ? null : o.name + (text == null ? "" : $" \"{text.Replace("\n", "\\n")}\"") + clips + box;
         }).Where(l => l != null).ToList();
         lines.AddRange(Engine.Drawn.Select(d => $"drawn {d.image?.name} at {d.position}"));
         lines.AddRange(Engine.Objects.SelectMany(o => o.GetComponents<AudioSource>()).Where(s => s.isPlaying).Select(s => $"playing {s.name} volume {s.volume}"));

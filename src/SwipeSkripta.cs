@@ -375,12 +375,12 @@ public class SwipeSkripta : MonoBehaviour{
 	
 	private void ObustaviReklame()
 	    {
-    	    
+    	    using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer") ) {using( AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity") ) {obj_Activity.Call("ObustaviReklame");}}
 	    }	
 
 	    private void FluriLoadLevel(int level)
 	    {
-	        
+	        using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer") ) {using( AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity") ) {obj_Activity.Call("FluriLoadLevel", level);}}
 	    }		
 	
 	

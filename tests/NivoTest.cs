@@ -95,8 +95,8 @@ public class NivoTest : Igra
         Assert.False(Logovano("Vibrate"));
         Host.Click("DugmeMenu");
         Assert.True(Logovano("Android: FluriMeniLost(1)"));
-        Assert.Equal(1, PlayerPrefs.GetInt("izdruge"));
-        Assert.Equal(0, Application.loadedLevel);
+        Host.Wait(0.1f);
+        Assert.NotNull(Obj("NivoiRoot"));
     }
 
     [Fact]

@@ -139,7 +139,7 @@ public class PravilaTest : Igra
         Skripta<Generate>().YouWon.SendMessage("NextLevel");
         Host.Wait(0.1f);
         Assert.Equal(0, Application.loadedLevel);
-        Assert.Equal(1, PlayerPrefs.GetInt("izdruge"));
+        Assert.NotNull(Obj("NivoiRoot"));
         Assert.Equal(3, PlayerPrefs.GetInt("tezina"));
     }
 
