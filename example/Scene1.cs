@@ -76,6 +76,7 @@ public static partial class Scenes
             klikovi.Add(d);
             return d;
         }
+        var generate = Obj("Generate");
         var pauza = Panel("HolderPauza");
         var quit = Panel("HolderQuit");
         var won = Panel("YouWon");
@@ -83,6 +84,11 @@ public static partial class Scenes
         var komunikacija = Obj("Komunikacija");
         komunikacija.AddComponent<Komunikacija>();
 
+        With<SkriptaPauza>(pauza, p =>
+        {
+            p.HolderQuit = quit; p.Generator = generate;
+            p.DugmeNastavi = Dugme("DugmeNastavi", pauza, -4, -1); p.DugmeRestart = Dugme("DugmeRestart", pauza, 0, -1); p.DugmeIzlaz = Dugme("DugmeIzlaz", pauza, 4, -1);
+        });
         With<SkriptaQuit>(quit, q =>
         {
             q.HolderPauza = pauza; q.DugmeYes = Dugme("DugmeYes", quit, -2, 0); q.DugmeNo = Dugme("DugmeNo", quit, 2, 0);
@@ -99,6 +105,10 @@ public static partial class Scenes
             return z;
         }
         var dijalog = Panel("DijalogPleaseWatch", won, -1);
+        With<SkriptaPleaseWatch>(dijalog, d =>
+        {
+            d.HolderWon = won; d.DugmeGledaj = Dugme("DugmeGledaj", dijalog, -2, 0); d.DugmeZatvori = Dugme("DugmeZatvori", dijalog, 2, 0);
+        });
         With<YouWon>(won, w =>
         {
             w.DugmeNextLevel = Dugme("DugmeNextLevel", won, 4, -2); w.DugmeRestart = Dugme("DugmeRestart", won, 0, -2);
@@ -127,7 +137,7 @@ public static partial class Scenes
         {
             r.Geek = geek; r.Gee = gee; r.leteci = leteci[0]; r.leteciR = leteci[1]; r.leteciRR = leteci[2]; r.Pauza = dugmepauza;
         });
-        With<Generate>(Obj("Generate"), g =>
+        With<Generate>(generate, g =>
         {
             g.jednacina = Text("jednacina", tabla, 0, 1);
             g.rez1tekst = Text(null, rez[0]); g.rez2tekst = Text(null, rez[1]); g.rez3tekst = Text(null, rez[2]);

@@ -122,6 +122,10 @@ public class Generate : MonoBehaviour
 
 		poeni.text="0";
 
+		//Najbolji rezultat nivoa iz ranijih pokusaja
+		highskor=PlayerPrefs.GetInt("high"+nivo);
+		highscore.text=highskor.ToString();
+
 		int oduz= PlayerPrefs.GetInt("oduzimanje");
 		int mnoz= PlayerPrefs.GetInt("mnozenje");
 		int delj= PlayerPrefs.GetInt("deljenje");

@@ -94,5 +94,12 @@ public class YouLost : MonoBehaviour {
 
 	void Reklame2()
 	{
+		using(AndroidJavaClass _unityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
+		{   
+			using(AndroidJavaObject _currentActivity = _unityActivity.GetStatic<AndroidJavaObject>("currentActivity"))   
+			{
+				_currentActivity.Call("Chartboost");
+			}
+		}
 	}
 }

@@ -108,7 +108,11 @@ DugmeFacebook.SetActive(true);
 Tostuj();
 }
 
-void Postovanje() {
+/// <summary>
+/// Posts the milestone on leaving the screen, unless the player already posted with the Facebook
+/// button here.
+/// </summary>
+void Postovanje() { if(!postovao) PostujNaFace();
 }
 
 void Update() {

@@ -85,6 +85,7 @@ public class NivoTest : Igra
         Host.Wait(1.6f);
         Assert.NotNull(Obj("YouLost"));
         Assert.Equal(0, Time.timeScale);
+        Assert.True(Logovano("Android: Chartboost()"));
         Host.Click("DugmeRestart");
         Assert.True(Logovano("Android: FluriRestartLost(1)"));
         Assert.NotNull(Obj("HolderZaTablu"));
