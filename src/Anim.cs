@@ -77,9 +77,8 @@ public class Anim : MonoBehaviour {
 			// Negative width and height draw from the bottom-right corner back, mirroring the top
 			// strip onto the bottom.
 			GUI.DrawTexture (new Rect (Screen.width, Screen.height, -Screen.width, -Screen.height * 0.2f), netacnotextura);
-			// Width uses 10% of screen height and height uses the full screen width, so this left
-			// strip is not the mirror of the right one.
-			GUI.DrawTexture (new Rect (Screen.width * 0, Screen.height * 0f, Screen.height  * 0.10f, Screen.width), netacnotextura2);
+			// The left strip mirrors the right one, as the top and bottom strips mirror each other.
+			GUI.DrawTexture (new Rect (Screen.width * 0, Screen.height * 0f, Screen.width  * 0.10f, Screen.height), netacnotextura2);
 			GUI.DrawTexture (new Rect (Screen.width, Screen.height, -Screen.width * 0.1f, -Screen.height), netacnotextura2);
 		}
 
@@ -603,9 +602,7 @@ public class Anim : MonoBehaviour {
 		Glenjir.SetActive(false);
 		Gtrougao.SetActive(true);
 		yield return new WaitForSeconds (1.6f);
-		// Hides the compass again rather than the ruler, so the ruler thrown just before stays
-		// active.
-		sestar.SetActive(false);
+		lenjir.SetActive(false);
 		trougao.SetActive(true);
 		trougao.animation.Play("letresto");
 		Geek.animation.Play("T1");

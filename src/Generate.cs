@@ -1505,7 +1505,7 @@ public class Generate : MonoBehaviour
 	void ZaZvezdice()
 	{
 		// The comparisons are strict, so a score exactly equal to a threshold earns the lower star
-		// count. SkorZa1 is never checked, so one star is the minimum on a win.
+		// count, and a score at or below SkorZa1 earns none.
 		if(skor>SkorZa3)
 		{
 			YouWon.SendMessage("TriZvezdice");
@@ -1514,9 +1514,13 @@ public class Generate : MonoBehaviour
 		{
 			YouWon.SendMessage("DveZvezdice");
 		}
-		else
+		else if(skor>SkorZa1)
 		{
 			YouWon.SendMessage("JednaZvezdica");
+		}
+		else
+		{
+			YouWon.SendMessage("Nijedna");
 		}
 	}
 	

@@ -188,7 +188,7 @@ PrvaZvezdica.SetActive(true); PrvaZvezdica.animation.Play("zvezdica1");yield ret
 ZvukZaZvezdicu1.Play();PrvaZvezdica.transform.GetChild(0).gameObject.SetActive(true);
 DrugaZvezdica.SetActive(true);DrugaZvezdica.animation.Play("zvezdica2");yield return new WaitForSeconds(DrugaZvezdica.animation.clip.length);
 ZvukZaZvezdicu2.Play(); DrugaZvezdica.transform.GetChild(0).gameObject.SetActive(true);
-TrecaZvezdica.SetActive(true); TrecaZvezdica.animation.Play("zvezdica3"); yield return new WaitForSeconds(DrugaZvezdica.animation.clip.length);	ZvukZaZvezdicu3.Play();TrecaZvezdica.transform.GetChild(0).gameObject.SetActive(true);
+TrecaZvezdica.SetActive(true); TrecaZvezdica.animation.Play("zvezdica3"); yield return new WaitForSeconds(TrecaZvezdica.animation.clip.length);	ZvukZaZvezdicu3.Play();TrecaZvezdica.transform.GetChild(0).gameObject.SetActive(true);
 yield return new WaitForSeconds(1.2f);
 PrvaZvezdica.transform.GetChild(0).gameObject.SetActive(false);
 DrugaZvezdica.transform.GetChild(0).gameObject.SetActive(false); 

@@ -48,7 +48,8 @@ public class NivoTest : Igra
         var zadatak = Tekst("jednacina");
         Host.Click(Dugme(false));
         Assert.Equal("NEZNALICEEEE!!!", Tekst("tacnonetacno"));
-        Assert.Equal(4, Engine.Drawn.Count);
+        Assert.Equal(new[] { "(0, 0, 1280, 144)", "(1280, 720, -1280, -144)", "(0, 0, 128, 720)", "(1280, 720, -128, -720)" },
+            Engine.Drawn.Select(d => d.position.ToString()));
         Assert.True(Obj("zvukzapromasaj").GetComponent<AudioSource>().isPlaying);
         Host.Wait(2.1f);
         Assert.Empty(Engine.Drawn);

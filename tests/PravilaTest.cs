@@ -97,13 +97,13 @@ public class PravilaTest : Igra
         Nivo(1);
         var generate = Skripta<Generate>();
         generate.YouWon.SetActive(true);
-        foreach (var (skor, zvezdice) in new[] { (61, 1), (80, 1), (81, 2), (100, 2), (101, 3) })
+        foreach (var (skor, zvezdice) in new[] { (60, 0), (61, 1), (80, 1), (81, 2), (100, 2), (101, 3) })
         {
             Postavi(generate, "skor", skor);
             Obj("Generate").SendMessage("ZaZvezdice");
             Host.Wait(3);
             Assert.Equal(zvezdice, new[] { "Zvezdica1", "Zvezdica2", "Zvezdica3" }.Count(z => Obj(z) != null));
-            Assert.Equal(zvezdice, PlayerPrefs.GetInt("zvezdica11"));
+            Assert.Equal(zvezdice, PlayerPrefs.GetInt("zvezdica11", -1));
         }
     }
 
