@@ -42,16 +42,17 @@ public static class Host
         return true;
     }
 
-    /// <summary>Taps the named active object: down this frame, up the next.</summary>
+    /// <summary>Taps the named active object like a finger: down, held for about 0.1 s, up.</summary>
     public static void Click(string name)
     {
         var go = Find(name);
         if (go == null) return;
         var p = Camera.main.WorldToScreenPoint(Point(go));
-        Input.Simulate(p, TouchPhase.Began);
-        Engine.Frame();
-        Input.Simulate(p, TouchPhase.Ended);
-        Engine.Frame();
+        foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Stationary, TouchPhase.Ended })
+        {
+            Input.Simulate(p, phase);
+            Engine.Frame();
+        }
     }
 
     /// <summary>Presses on the named object, moves dx world units over 20 frames and releases.</summary>

@@ -15,17 +15,6 @@ public class MeniTest : Igra
 
     static bool Aktivan(string name) => Obj(name) != null;
 
-    /// <summary>A tap held for a frame, so the pager's snap does not read the arrow's own jump as a flick.</summary>
-    static void Dodir(string name)
-    {
-        var p = Camera.main.WorldToScreenPoint(Obj(name).transform.position);
-        foreach (var faza in new[] { TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Ended })
-        {
-            Input.Simulate(p, faza);
-            Engine.Frame();
-        }
-    }
-
     [Fact]
     public void PrviEkranUpisujePocetneVrednostiIOtvaraNivoe()
     {
@@ -73,13 +62,13 @@ public class MeniTest : Igra
         Host.Wait(5);
         Assert.Equal(-40, Obj("HolderNivoi").transform.position.x, 1);
         Assert.Equal(0.803f, Obj("PunaTacka").transform.position.x);
-        Dodir("DugmeLevo");
+        Host.Click("DugmeLevo");
         Assert.Equal(-20, Obj("HolderNivoi").transform.position.x);
         Assert.Equal(0, Obj("PunaTacka").transform.position.x);
-        Dodir("DugmeDesno");
+        Host.Click("DugmeDesno");
         Assert.Equal(-40, Obj("HolderNivoi").transform.position.x);
-        Dodir("DugmeLevo");
-        Dodir("DugmeLevo");
+        Host.Click("DugmeLevo");
+        Host.Click("DugmeLevo");
         Assert.Equal(0, Obj("HolderNivoi").transform.position.x);
 
         Host.Click("DugmeBack");
