@@ -162,11 +162,11 @@ public class Generate : MonoBehaviour
 		}
 
 		//Osnovna operacija nivoa: 1 sabiranje, 2 oduzimanje, 3 mnozenje, 4 deljenje
-		if(nivo==1 || nivo==2 || nivo==3 || nivo==5 || nivo==8 || nivo==10 || nivo==12 || nivo==17 || nivo==19 || nivo==22 || nivo==23)
+		if(nivo==1 || nivo==2 || nivo==3 || nivo==5 || nivo==8 || nivo==10 || nivo==12 || nivo==17 || nivo==22 || nivo==23)
 		{
 			koefzaoperaciju1=1;
 		}
-		else if(nivo==4 || nivo==6 || nivo==7 || nivo==9 || nivo==13 || nivo==14 || nivo==20)
+		else if(nivo==4 || nivo==6 || nivo==7 || nivo==9 || nivo==13 || nivo==14 || nivo==19 || nivo==20)
 		{
 			koefzaoperaciju1=2;
 		}
@@ -455,7 +455,7 @@ public class Generate : MonoBehaviour
 		}
 		if(!dozvoljeneoperacije[2])
 		{
-			if(nivo==11 || nivo==13 || nivo==14 || nivo==15 || nivo==16 || nivo==18 ) // Mnozenje
+			if(nivo==11 || nivo==13 || nivo==14 || nivo==15 || nivo==16 || nivo==18 || nivo==19 || nivo==20 ) // Mnozenje
 			{
 				if(!dozvoljeneoperacije[1])
 				{

@@ -17,9 +17,9 @@ public class Rezolucije : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Uses the display's resolution, not the game window size.
-		int sirina = 	Screen.currentResolution.width;
-        int visina =    Screen.currentResolution.height;
+		// Uses the game window's size, which is the display's on a phone.
+		int sirina = 	Screen.width;
+        int visina =    Screen.height;
         float rezolucija = (float)sirina/(float)visina;
 
 

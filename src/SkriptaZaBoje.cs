@@ -22,7 +22,7 @@ public class SkriptaZaBoje : MonoBehaviour {
 	velicinaX = velicinaX/velicinaslike;
 	velicinaY = velicinaY/velicinaslike;
 	
-	Mesh visq = new Mesh();
+	Mesh visq;
 	
 	MeshFilter NewMeshFilter = new MeshFilter();
 	NewMeshFilter = (MeshFilter)this.gameObject.GetComponent("MeshFilter");

@@ -53,6 +53,7 @@ public class SkriptaZaZvuke : MonoBehaviour {
 			
 			pozadinska1.Stop();
 			pozadinska2.Stop();
+			IksicMusic.SetActive(true);
 			
 			TekstMuzika.text = PlayerPrefs.GetString("tekstzamuziku")+" ";
 			
@@ -90,6 +91,7 @@ public class SkriptaZaZvuke : MonoBehaviour {
 		{
 			
 			zvukzaklik.volume = 0;
+			IksicSoundEffects.SetActive(true);
 			
 		}else if (PlayerPrefs.GetInt("zvuk") == 1)
 		{

@@ -131,7 +131,7 @@ public class SwipeDetector : MonoBehaviour {
 		
 		//za PC 
 		
-	if (Input.GetMouseButtonDown(0) && couldBeSwipe)
+	if (Input.GetMouseButtonDown(0))
 		{
 	
 		RaycastHit HitInfo;
@@ -160,21 +160,21 @@ public class SwipeDetector : MonoBehaviour {
 	
 	void PomeriDesno()
 	{
-		HolderZaNivoi.transform.position = Vector3.Lerp(new Vector3(0f, 0f, 0f), new Vector3(-20f, 0f, 0f), Time.deltaTime * 3.0f);
+		HolderZaNivoi.transform.position = new Vector3(-20f, 0f, 0f);
 	}
 	
 	void PomeriDesno1()
 	{
-		HolderZaNivoi.transform.position = Vector3.Lerp(new Vector3(-20f, 0f, 0f), new Vector3(-40f, 0f, 0f), Time.deltaTime * 3.0f);
+		HolderZaNivoi.transform.position = new Vector3(-40f, 0f, 0f);
 	}
 	
 	void PomeriLevo()
 	{
-		HolderZaNivoi.transform.position = Vector3.Lerp(new Vector3(-20f, 0f, 0f), new Vector3(0f, 0f, 0f), Time.deltaTime * 3.0f);
+		HolderZaNivoi.transform.position = new Vector3(0f, 0f, 0f);
 	}
 	
 	void PomeriLevo1()
 	{
-		HolderZaNivoi.transform.position = Vector3.Lerp(new Vector3(-40f, 0f, 0f), new Vector3(-20f, 0f, 0f), Time.deltaTime * 3.0f);
+		HolderZaNivoi.transform.position = new Vector3(-20f, 0f, 0f);
 	}
 }

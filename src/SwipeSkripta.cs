@@ -89,6 +89,8 @@ public class SwipeSkripta : MonoBehaviour{
 			// A new press cancels any snap still running, so the drag starts from where the holder
 			// is now.
 			vrati = false;
+			// No level is remembered until this press hits one.
+			broj = -1;
     		rez = RaycastFunct(Input.mousePosition);
     		MisPozicija=Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition);
     		SliderPocetna =  HolderNivoi.transform.position;

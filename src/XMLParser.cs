@@ -18,9 +18,8 @@ public class XMLParser : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// With no saved language this loads "Lokalizacija/" alone; a missing asset makes aset null
-		// and LoadXml throws.
-		string jezik = PlayerPrefs.GetString("jezik");
+		// With no saved language the English file is read, as in XMLParser1.
+		string jezik = PlayerPrefs.GetString("jezik","local_en");
 		
 		aset = Resources.Load("Lokalizacija/"+jezik) as TextAsset;
 		

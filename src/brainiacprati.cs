@@ -65,10 +65,10 @@ public class brainiacprati : MonoBehaviour {
     
     public void Damage()
     {
-        // Each hit removes 4, so health 12 dies on the third hit.
+        // Each hit removes 4, so health 12 dies on the third hit and health 10 too.
         int steta = 4;
         health -= steta;
-        if(health == 0)
+        if(health <= 0)
         {
             Instantiate(partikli, new Vector3(transform.position.x+0.5f, -1.57f, -5.800826f), Quaternion.identity);
             // Clearing dozvola stops both branches in Update.

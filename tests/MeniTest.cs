@@ -78,6 +78,12 @@ public class MeniTest : Igra
         Assert.True(Aktivan("PrviEkran"));
         Host.Click("DugmeSrednje");
 
+        // A press that began on an arrow starts no level where it ends.
+        Input.Simulate(Camera.main.WorldToScreenPoint(Obj("DugmeLevo").transform.position), TouchPhase.Began);
+        Engine.Frame();
+        Input.Simulate(Camera.main.WorldToScreenPoint(Obj("Nivo1").transform.position), TouchPhase.Ended);
+        Engine.Frame();
+        Assert.Equal(0, Application.loadedLevel);
         Host.Click("Nivo4");
         Assert.Equal(0, Application.loadedLevel);
         Host.Click("Nivo3");

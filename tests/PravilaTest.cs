@@ -38,6 +38,8 @@ public class PravilaTest : Igra
         Assert.Equal("+", Operacije(Zadaci(11, "mnozenje", "oduzimanje")));
         Assert.Equal("÷", Operacije(Zadaci(21)));
         Assert.Equal("x", Operacije(Zadaci(21, "deljenje")));
+        Assert.Equal("-", Operacije(Zadaci(19)));
+        Assert.Equal("+", Operacije(Zadaci(20, "mnozenje", "oduzimanje")));
 
         // Above level 25 each answered task picks its operation anew among those on.
         NovaIgra();
@@ -165,5 +167,11 @@ public class PravilaTest : Igra
         Host.Wait(0.1f);
         Assert.Contains("deadlevo", zombi.transform.GetChild(0).animation.Playing);
         Assert.Equal(9, Obj("TatkoNaZombiji").transform.childCount);
+
+        // Health that is not a multiple of 4 dies when it drops below zero.
+        zombi = SkriptaZaZombije.zombiji[7].GetComponent<brainiacprati>();
+        zombi.health = 10;
+        for (int i = 0; i < 3; i++) zombi.Damage();
+        Assert.False(zombi.ziv);
     }
 }

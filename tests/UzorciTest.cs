@@ -20,9 +20,14 @@ public class UzorciTest : Igra
         Host.Start(2, 1);
         Host.Swipe(false);
         Assert.Equal("S W I P E : Left", Tekst("tekst"));
-        Assert.InRange(Obj("HolderZaNivoi").transform.position.x, -2.1f, -1.9f);
+        Assert.Equal(-20, Obj("HolderZaNivoi").transform.position.x);
+        Host.Swipe(false);
+        Assert.Equal(-40, Obj("HolderZaNivoi").transform.position.x);
         Host.Swipe(true);
         Assert.Equal("S W I P E : Right", Tekst("tekst"));
+        Assert.Equal(-20, Obj("HolderZaNivoi").transform.position.x);
+        Host.Swipe(true);
+        Assert.Equal(0, Obj("HolderZaNivoi").transform.position.x);
         Host.Click("Nivo3");
         Assert.Equal(" MB DOWN 2 && !couldbeswipe", Tekst("tekst"));
     }

@@ -44,7 +44,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1280, height = 720;
-        public static Resolution currentResolution => new Resolution { width = width, height = height };
     }
 
     public static class Application

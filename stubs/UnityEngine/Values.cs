@@ -61,8 +61,6 @@ namespace UnityEngine
 
     public enum KeyCode { None, Escape, W }
 
-    public struct Resolution { public int width, height; }
-
     public static class Mathf
     {
         public static float Abs(float f) => System.Math.Abs(f);
