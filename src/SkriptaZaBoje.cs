@@ -22,19 +22,18 @@ public class SkriptaZaBoje : MonoBehaviour {
 	velicinaX = velicinaX/velicinaslike;
 	velicinaY = velicinaY/velicinaslike;
 	
-	Mesh visq;
+	Mesh mesh;
 	
-	MeshFilter NewMeshFilter = new MeshFilter();
-	NewMeshFilter = (MeshFilter)this.gameObject.GetComponent("MeshFilter");
+	MeshFilter meshFilter = (MeshFilter)this.gameObject.GetComponent("MeshFilter");
 	
 	// Reading .mesh gives this object its own mesh copy, so the shared mesh is not changed.
-	visq = NewMeshFilter.mesh;
+	mesh = meshFilter.mesh;
 	
 	Vector2 a = new Vector2(pocetnaX , pocetnaY);
 	Vector2 b = new Vector2(pocetnaX+velicinaX, pocetnaY);
 	Vector2 c = new Vector2(pocetnaX , pocetnaY+velicinaY);
 	Vector2 d = new Vector2(pocetnaX + velicinaX , pocetnaY+velicinaY);
-	visq.uv = new Vector2[] {a,b,c,d};
+	mesh.uv = new Vector2[] {a,b,c,d};
 		
 	// Removes only this component once its single setup has run.
 	Destroy(this);
