@@ -41,11 +41,11 @@ public class SkriptaZaZombije : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int temp = 1;
+        int nivo = 1;
 		// The level number is stored per difficulty under nivo1..nivo3; any other tezina value
-		// leaves temp at 1, and a missing key reads as 0.
-		int temp2 = PlayerPrefs.GetInt("tezina"); if(temp2==1)temp = PlayerPrefs.GetInt("nivo1"); if(temp2==2)temp = PlayerPrefs.GetInt("nivo2"); if(temp2==3)temp = PlayerPrefs.GetInt("nivo3");
-        Debug.Log("nivo iz Skripte za Zombije : " + temp + " a za tezinu : " + temp2);
+		// leaves nivo at 1, and a missing key reads as 0.
+		int tezina = PlayerPrefs.GetInt("tezina"); if(tezina==1)nivo = PlayerPrefs.GetInt("nivo1"); if(tezina==2)nivo = PlayerPrefs.GetInt("nivo2"); if(tezina==3)nivo = PlayerPrefs.GetInt("nivo3");
+        Debug.Log("nivo iz Skripte za Zombije : " + nivo + " a za tezinu : " + tezina);
 
        
         int promlj1 = 0;
@@ -55,123 +55,123 @@ public class SkriptaZaZombije : MonoBehaviour
         // Each branch sets counts for the three groups in order (group one, group two, group
         // three), as in the trailing "a-b-c" notes; a level outside 1..30 leaves all counts at 0
         // and spawns nothing.
-        if (temp == 1)//10-0-0
+        if (nivo == 1)//10-0-0
         {
             promlj1 = 10; promlj2 = 0; promlj3 = 0; 
         }
-        else if (temp == 2)//9-1-0
+        else if (nivo == 2)//9-1-0
         {
             promlj1 = 9; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 3)//8-2-0
+        else if (nivo == 3)//8-2-0
         {
             promlj1 = 8; promlj2 = 2; promlj3 = 0; 
         }
-        else if (temp == 4)//7-1-0
+        else if (nivo == 4)//7-1-0
         {
             promlj1 = 7; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 5)//9-2-0
+        else if (nivo == 5)//9-2-0
         {
             promlj1 = 9; promlj2 = 2; promlj3 = 0; 
         }
-        else if (temp == 6)//8-1-0
+        else if (nivo == 6)//8-1-0
         {
             promlj1 = 8; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 7)//9-1-0
+        else if (nivo == 7)//9-1-0
         {
             promlj1 = 9; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 8)//8-3-0
+        else if (nivo == 8)//8-3-0
         {
             promlj1 = 8; promlj2 = 3; promlj3 = 0; 
         }
-        else if (temp == 9)//6-3-0
+        else if (nivo == 9)//6-3-0
         {
             promlj1 = 6; promlj2 = 3; promlj3 = 0; 
         }
-        else if (temp == 10)//9-3-0
+        else if (nivo == 10)//9-3-0
         {
             promlj1 = 9; promlj2 = 3; promlj3 = 0; 
         }
-        else if (temp == 11)//8-1-0
+        else if (nivo == 11)//8-1-0
         {
             promlj1 = 8; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 12)//9-1-1
+        else if (nivo == 12)//9-1-1
         {
             promlj1 = 9; promlj2 = 1; promlj3 = 1; 
         }
-        else if (temp == 13)//5-1-1
+        else if (nivo == 13)//5-1-1
         {
             promlj1 = 5; promlj2 = 1; promlj3 = 1; 
         }
-        else if (temp == 14)//5-2-1
+        else if (nivo == 14)//5-2-1
         {
             promlj1 = 5; promlj2 = 2; promlj3 = 1; 
         }
-        else if (temp == 15)//9-1-0
+        else if (nivo == 15)//9-1-0
         {
             promlj1 = 9; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 16)//7-3-0
+        else if (nivo == 16)//7-3-0
         {
             promlj1 = 7; promlj2 = 3; promlj3 = 0; 
         }
-        else if (temp == 17)//8-2-1
+        else if (nivo == 17)//8-2-1
         {
             promlj1 = 8; promlj2 = 2; promlj3 = 1; 
         }
-        else if (temp == 18)//8-3-0
+        else if (nivo == 18)//8-3-0
         {
             promlj1 = 8; promlj2 = 3; promlj3 = 0; 
         }
-        else if (temp == 19)//9-2-0
+        else if (nivo == 19)//9-2-0
         {
             promlj1 = 9; promlj2 = 2; promlj3 = 0; 
         }
-        else if (temp == 20)//8-2-1
+        else if (nivo == 20)//8-2-1
         {
             promlj1 = 8; promlj2 = 2; promlj3 = 1; 
         }
-        else if (temp == 21)//8-1-0
+        else if (nivo == 21)//8-1-0
         {
             promlj1 = 8; promlj2 = 1; promlj3 = 0; 
         }
-        else if (temp == 22)//7-2-2
+        else if (nivo == 22)//7-2-2
         {
             promlj1 = 7; promlj2 = 2; promlj3 = 2; 
         }
-        else if (temp == 23)//7-3-2
+        else if (nivo == 23)//7-3-2
         {
             promlj1 = 7; promlj2 = 3; promlj3 = 2; 
         }
-        else if (temp == 24)//7-3-1
+        else if (nivo == 24)//7-3-1
         {
             promlj1 = 7; promlj2 = 3; promlj3 = 1; 
         }
-        else if (temp == 25)//5-2-1
+        else if (nivo == 25)//5-2-1
         {
             promlj1 = 5; promlj2 = 2; promlj3 = 1; 
         }
-        else if (temp == 26)//5-3-3
+        else if (nivo == 26)//5-3-3
         {
             promlj1 = 5; promlj2 = 3; promlj3 = 3; 
         }
-        else if (temp == 27)//3-3-3
+        else if (nivo == 27)//3-3-3
         {
             promlj1 = 3; promlj2 = 3; promlj3 = 3; 
         }
-        else if (temp == 28)//2-3-3
+        else if (nivo == 28)//2-3-3
         {
             promlj1 = 2; promlj2 = 3; promlj3 = 3; 
         }
-        else if (temp == 29)//1-3-3
+        else if (nivo == 29)//1-3-3
         {
             promlj1 = 1; promlj2 = 3; promlj3 = 3; 
         }
-        else if (temp == 30)//0-4-4
+        else if (nivo == 30)//0-4-4
         {
             promlj1 = 0; promlj2 = 4; promlj3 = 4; 
         }
