@@ -51,54 +51,46 @@ public class YouLost : MonoBehaviour {
 	{
 		// The reported level is the one stored for the current difficulty; an unknown tezina
 		// reports 0.
-		int temp1 = PlayerPrefs.GetInt("nivo1");
-		int temp2 = PlayerPrefs.GetInt("nivo2");
-		int temp3 = PlayerPrefs.GetInt("nivo3");
-
-		int temp = 0;
+		int nivo = 0;
 		int tezina = PlayerPrefs.GetInt ("tezina");
-		if (tezina == 1) { temp =  temp1; }
-		else if (tezina == 2) { temp =  temp2; }
-		else if (tezina == 3) { temp =  temp3; }
+		if (tezina == 1) { nivo = PlayerPrefs.GetInt("nivo1"); }
+		else if (tezina == 2) { nivo = PlayerPrefs.GetInt("nivo2"); }
+		else if (tezina == 3) { nivo = PlayerPrefs.GetInt("nivo3"); }
 
 		// Calls a method on the current Android activity; this works only in an Android player,
 		// and the activity must define FluriRestartLost taking an int.
-		using(AndroidJavaClass _unityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
+		using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
 		{   
-			using(AndroidJavaObject _currentActivity = _unityActivity.GetStatic<AndroidJavaObject>("currentActivity"))   
+			using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))   
 			{
-				_currentActivity.Call("FluriRestartLost",temp);
+				obj_Activity.Call("FluriRestartLost",nivo);
 			}
 		}
 	}
 	void FluriMeni()
 	{
-		int temp1 = PlayerPrefs.GetInt("nivo1");
-		int temp2 = PlayerPrefs.GetInt("nivo2");
-		int temp3 = PlayerPrefs.GetInt("nivo3");
-		
-		int temp = 0;
+		int nivo = 0;
 		int tezina = PlayerPrefs.GetInt ("tezina");
-		if (tezina == 1) { temp =  temp1; }
-		else if (tezina == 2) { temp =  temp2; }
-		else if (tezina == 3) { temp =  temp3; }
+		if (tezina == 1) { nivo = PlayerPrefs.GetInt("nivo1"); }
+		else if (tezina == 2) { nivo = PlayerPrefs.GetInt("nivo2"); }
+		else if (tezina == 3) { nivo = PlayerPrefs.GetInt("nivo3"); }
 
-		using(AndroidJavaClass _unityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
+		using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
 		{   
-			using(AndroidJavaObject _currentActivity = _unityActivity.GetStatic<AndroidJavaObject>("currentActivity"))   
+			using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))   
 			{
-				_currentActivity.Call("FluriMeniLost",temp);   
+				obj_Activity.Call("FluriMeniLost",nivo);   
 			}
 		}
 	}
 
 	void Reklame2()
 	{
-		using(AndroidJavaClass _unityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
+		using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
 		{   
-			using(AndroidJavaObject _currentActivity = _unityActivity.GetStatic<AndroidJavaObject>("currentActivity"))   
+			using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))   
 			{
-				_currentActivity.Call("Chartboost");
+				obj_Activity.Call("Chartboost");
 			}
 		}
 	}
