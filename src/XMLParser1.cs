@@ -64,7 +64,7 @@ public class XMLParser1 : MonoBehaviour {
 	}
 	void PromeniJezik()
 	{
-		// Defaults to English when no language is saved, unlike XMLParser which has no default.
+		// Defaults to English when no language is saved, as XMLParser does.
 		string jezik = PlayerPrefs.GetString("jezik","local_en");
 		
 		aset = Resources.Load("Lokalizacija/"+jezik) as TextAsset;
@@ -73,29 +73,27 @@ public class XMLParser1 : MonoBehaviour {
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
 		
-		// Requires at least 26 child nodes under the root, since index 25 is read below.
-		int numOfLanguages = doc.FirstChild.ChildNodes.Count;
- 
 		//dovuci djelong (FIRST CHILD) od cjelog dokumenta, iza kojeg slijedi spisak tagova
-		XmlNode fare = doc.FirstChild;
+		// Requires at least 26 child nodes under the root, since index 25 is read below.
+		XmlNode Srb = doc.FirstChild;
 
 
-		Tekstovi[0].text = fare.ChildNodes[16].InnerText;
+		Tekstovi[0].text = Srb.ChildNodes[16].InnerText;
 		//---------------------------------
-		Tekstovi[1].text = fare.ChildNodes[13].InnerText;
-		Tekstovi[2].text = fare.ChildNodes[14].InnerText;
-        Tekstovi[3].text = fare.ChildNodes[17].InnerText;
-        Tekstovi[4].text = fare.ChildNodes[2].InnerText;
+		Tekstovi[1].text = Srb.ChildNodes[13].InnerText;
+		Tekstovi[2].text = Srb.ChildNodes[14].InnerText;
+        Tekstovi[3].text = Srb.ChildNodes[17].InnerText;
+        Tekstovi[4].text = Srb.ChildNodes[2].InnerText;
 		//--------------------------------
-        Tekstovi[5].text = fare.ChildNodes[21].InnerText;
-        Tekstovi[6].text = fare.ChildNodes[22].InnerText;
-        Tekstovi[7].text = fare.ChildNodes[18].InnerText;
-        Tekstovi[8].text = fare.ChildNodes[20].InnerText;
-        Tekstovi[9].text = fare.ChildNodes[19].InnerText;
+        Tekstovi[5].text = Srb.ChildNodes[21].InnerText;
+        Tekstovi[6].text = Srb.ChildNodes[22].InnerText;
+        Tekstovi[7].text = Srb.ChildNodes[18].InnerText;
+        Tekstovi[8].text = Srb.ChildNodes[20].InnerText;
+        Tekstovi[9].text = Srb.ChildNodes[19].InnerText;
 		//-----------------------------------
-		Tekstovi[10].text = fare.ChildNodes[23].InnerText;
-		Tekstovi[11].text = fare.ChildNodes[24].InnerText;
-		Tekstovi[12].text = fare.ChildNodes[25].InnerText;
+		Tekstovi[10].text = Srb.ChildNodes[23].InnerText;
+		Tekstovi[11].text = Srb.ChildNodes[24].InnerText;
+		Tekstovi[12].text = Srb.ChildNodes[25].InnerText;
         
 
         if (jezik == "local_ar") SrediArapski();
