@@ -74,10 +74,10 @@ public class brainiacprati : MonoBehaviour {
             // Clearing dozvola stops both branches in Update.
             gameObject.collider.enabled = false; dozvola = false; transform.GetChild(0).animation.Stop(); transform.GetChild(0).animation.Play("deadlevo"); ziv = false;
             int rr = gameObject.transform.parent.childCount;
-            Vector3 wordPosition = gameObject.transform.position;
+            Vector3 worldPosition = gameObject.transform.position;
             // The sibling count is read before detaching; three children push the enemy back 20.4
             // in z.
-            gameObject.transform.position = new Vector3(wordPosition.x, wordPosition.y, wordPosition.z + rr*0.8f + 18 );
+            gameObject.transform.position = new Vector3(worldPosition.x, worldPosition.y, worldPosition.z + rr*0.8f + 18 );
             gameObject.transform.parent = null;
         }
         else
