@@ -20,7 +20,7 @@ public class Rezolucije : MonoBehaviour {
 		// Uses the game window's size, which is the display's on a phone.
 		int sirina = 	Screen.width;
         int visina =    Screen.height;
-        float rezolucija = (float)sirina/(float)visina;
+        float rezolucija = (float)sirina/visina;
 
 
         Vector3 lx = new Vector3(-0.5f, 0, 0);
