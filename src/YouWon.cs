@@ -228,8 +228,8 @@ PlayerPrefs.SetInt(zazvezdice, 3); Deaktiviraj(); StartCoroutine(Tri() ); }
 /// <summary>
 /// Two stars and one star only raise the saved rating, never lower it.
 /// </summary>
-public void DveZvezdice() { Provera();Debug.Log("ZaZvezdice : " + zazvezdice); if(!PlayerPrefs.HasKey(zazvezdice)) { PlayerPrefs.SetInt(zazvezdice, 2);} else { int tmp = PlayerPrefs.GetInt(zazvezdice); if(tmp < 2) { PlayerPrefs.SetInt(zazvezdice, 2); } } Deaktiviraj();StartCoroutine(Dve() ); }
-public void JednaZvezdica() {Provera();Debug.Log("ZaZvezdice : " + zazvezdice); if(!PlayerPrefs.HasKey(zazvezdice)) {PlayerPrefs.SetInt(zazvezdice, 1);} else { int tmp = PlayerPrefs.GetInt(zazvezdice); if(tmp < 1) { PlayerPrefs.SetInt(zazvezdice, 1); } } Deaktiviraj(); StartCoroutine(Jedna() );}
+public void DveZvezdice() { Provera();Debug.Log("ZaZvezdice : " + zazvezdice); if(!PlayerPrefs.HasKey(zazvezdice)) { PlayerPrefs.SetInt(zazvezdice, 2);} else { if(PlayerPrefs.GetInt(zazvezdice) < 2) { PlayerPrefs.SetInt(zazvezdice, 2); } } Deaktiviraj();StartCoroutine(Dve() ); }
+public void JednaZvezdica() {Provera();Debug.Log("ZaZvezdice : " + zazvezdice); if(!PlayerPrefs.HasKey(zazvezdice)) {PlayerPrefs.SetInt(zazvezdice, 1);} else { if(PlayerPrefs.GetInt(zazvezdice) < 1) { PlayerPrefs.SetInt(zazvezdice, 1); } } Deaktiviraj(); StartCoroutine(Jedna() );}
 /// <summary>
 /// Zero is recorded only for a level with no rating yet.
 /// </summary>
