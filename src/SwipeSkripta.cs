@@ -216,7 +216,7 @@ public class SwipeSkripta : MonoBehaviour{
 			}
 
 
-		int broj122 = 0;
+		int konacnaX = 0;
 		
 		// Chooses the page to settle on. For example, moving right at x -35 with speed 0.75 or
 		// more goes to -20, and with less speed goes back to -40.
@@ -225,41 +225,41 @@ public class SwipeSkripta : MonoBehaviour{
 				if (speed < 0.75f){
 					// A clamp with equal bounds always returns that bound, so each branch simply
 					// picks a fixed page.
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
 				}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
 				}
 			}else if(HolderNivoi.transform.position.x < -13){
 				if (speed < 0.75f){
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
 				}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
 				}
 			}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
 			}
 			
 		}else{
 			if (HolderNivoi.transform.position.x > -7){
 				if (speed < -0.75f){
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
 				}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),0,0);
 				}
 			}else if(HolderNivoi.transform.position.x>-27){
 				if (speed < -0.75f){
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
 				}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-20,-20);
 				}
 			}else{
-					broj122 = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
+					konacnaX = (int) Mathf.Clamp(Mathf.Round(HolderNivoi.transform.position.x),-40,-40);
 			}
 													
 		}
 		
 		
-		SliderKonacna.x = broj122;
+		SliderKonacna.x = konacnaX;
 		
 		vrati = true;
 	
@@ -357,7 +357,7 @@ public class SwipeSkripta : MonoBehaviour{
 		
 		print("omogucen za tezinu : "+tezina+" , je nivo : "+brojOtkljucanih);
 		
-		int[] zvezde4 = new int[brojOtkljucanih];
+		int[] zvezde = new int[brojOtkljucanih];
 		
 			
 		for (i= 0; i < brojOtkljucanih; i++){
@@ -365,9 +365,9 @@ public class SwipeSkripta : MonoBehaviour{
 			Katanci[i].SetActive(false);
 			Zvezdice[i].SetActive(true);	
 			
-			zvezde4[i] = PlayerPrefs.GetInt("zvezdica"+tezina.ToString()+(i+1).ToString(),0);
+			zvezde[i] = PlayerPrefs.GetInt("zvezdica"+tezina.ToString()+(i+1).ToString(),0);
 			
-			for (int j = 0; j<zvezde4[i]; j++){
+			for (int j = 0; j<zvezde[i]; j++){
 					Zvezdice[i].transform.GetChild(j).gameObject.SetActive(true);
 				}
 			
