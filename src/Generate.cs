@@ -845,9 +845,7 @@ public class Generate : MonoBehaviour
 			
 			// Division is built backwards: s1 becomes the product, so s1 / s2 is always exact. For
 			// example, 7 and 4 are shown as 28 ÷ 4 with answer 7.
-			int pombrojac=s1*s2;
-			
-			s1=pombrojac;
+			s1=s1*s2;
 		}
 		
 		// This zero check runs after the 12/9 redraw above, so a redrawn 0 is also caught and a
@@ -865,8 +863,7 @@ public class Generate : MonoBehaviour
 		// s1 and is never negative. For example, 3 and 5 are shown as 8 - 5.
 		if(operacija1==2) //Oduzmemo pre nego sto generisemo se prosledjuje novi s1 iz fje
 		{
-			int novis1=s1+s2;
-			s1=novis1;
+			s1=s1+s2;
 		}
 		
 		string operacija="";
