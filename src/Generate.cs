@@ -1090,13 +1090,13 @@ public class Generate : MonoBehaviour
 		int[] operacija3={11,13,15,17,19,22,25,27,30,35,40};
 		
 		// These local values are separate from the same names in Start: k13 is the factor upper
-		// bound of 13 and kmaxzaMnoz is the lower bound of 6 for multiplication and division.
+		// bound of 13 and kminzaMnoz is the lower bound of 6 for multiplication and division.
 		int k12=11,
 		k13=13,
 		k0=0,
 		koef1=1,
 		koef2=2,
-		kmaxzaMnoz=6;
+		kminzaMnoz=6;
 
 		if(nivo==26)
 		{
@@ -1144,7 +1144,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 		}
@@ -1182,7 +1182,7 @@ public class Generate : MonoBehaviour
 					koefzaoperaciju1=4;
 					
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 			else if(dozvoljeneoperacije[2] && !dozvoljeneoperacije[3])
@@ -1200,7 +1200,7 @@ public class Generate : MonoBehaviour
 					koefzaoperaciju1=3;
 					
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				
 			}
@@ -1212,13 +1212,13 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 			
@@ -1241,7 +1241,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1264,7 +1264,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 			else if(dozvoljeneoperacije[1] && !dozvoljeneoperacije[2] && !dozvoljeneoperacije[3]) //Oduzimanje
@@ -1292,7 +1292,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1309,13 +1309,13 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 			else
@@ -1326,7 +1326,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1354,7 +1354,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1377,7 +1377,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 			}
 			else if(dozvoljeneoperacije[1] && !dozvoljeneoperacije[2] && !dozvoljeneoperacije[3]) //Oduzimanje
@@ -1405,7 +1405,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else if(randOper==1)
 				{
@@ -1428,13 +1428,13 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else if(randOper==1)
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1457,7 +1457,7 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else
 				{
@@ -1474,13 +1474,13 @@ public class Generate : MonoBehaviour
 				{
 					koefzaoperaciju1=4;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else if(randOper==1)
 				{
 					koefzaoperaciju1=3;
 					gornjagranica=k13;
-					donjagranica=kmaxzaMnoz;
+					donjagranica=kminzaMnoz;
 				}
 				else if(randOper==2)
 				{
