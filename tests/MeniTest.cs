@@ -3,8 +3,7 @@ using ArabicSupport;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 0, the menu, from a fresh install: jobs 1 to 5, and the way through to a level
-/// and back.</summary>
+/// <summary>Scene 0, the menu, from a fresh install, and the way through to a level and back.</summary>
 public class MeniTest : Igra
 {
     static void Meni()

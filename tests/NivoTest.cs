@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 1, a level: jobs 6 to 9, 11 and 12, and the rules they rest on.</summary>
+/// <summary>Scene 1, a level, and the rules it rests on.</summary>
 public class NivoTest : Igra
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 1's panels: job 10 (pause and quit), the video gate of job 8, the saved high
+/// <summary>Scene 1's panels: pause and quit, the video gate of levels 6 and 16, the saved high
 /// score and the milestone posts.</summary>
 public class PauzaTest : Igra
 {

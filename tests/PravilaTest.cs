@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that a level's jobs rest on: tasks, scoring, winning, stars, unlocking.</summary>
+/// <summary>The rules that a level rests on: tasks, scoring, winning, stars, unlocking.</summary>
 public class PravilaTest : Igra
 {
     /// <summary>The operands and operation of 40 tasks of the level, with the settings given off.</summary>

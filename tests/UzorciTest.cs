@@ -2,7 +2,7 @@ using ArabicSupport;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 2, the samples: jobs 13 to 15.</summary>
+/// <summary>Scene 2, the samples.</summary>
 public class UzorciTest : Igra
 {
     [Fact]
